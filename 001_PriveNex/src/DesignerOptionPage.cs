@@ -13,7 +13,7 @@ namespace PriveNex
     {
         public DesignerOptionPage() : base(null) { }
 
-        public override PageType PageType => PageType.Other;
+        public override PageType PageType => PageType.DesignerOption;
         public override string TitleText => "Options";
         public override bool HasPreviewButton => false;
         public override bool HasNextButton => false;

@@ -1,5 +1,6 @@
 using Android.Runtime;
 using PriveNex.Droid.Renderers;
+using PriveNex.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

@@ -21,7 +21,7 @@ namespace Shared_GARMENIX_Designer.Models
         { 
             get
             {
-                return ImageSource.FromResource(resourceID, null);
+                return ImageSource.FromResource(resourceID);
             }
         
         }

@@ -15,7 +15,7 @@ namespace Shared_GARMENIX_Designer.Models
         {
             get 
             {
-                return ImageSource.FromResource(IconSource, null);
+                return ImageSource.FromResource(IconSource);
             }
 
         }
