@@ -41,6 +41,12 @@ namespace PriveNex
                 string thumbnail = Shared_App.getDesigner() + ".Thumbnails." + Shared_App.getAcademy() + ".Metal." + metal;
                 Shared_App.Add_User_Selections("MetalFinish", thumbnail);
                 Shared_App.Add_to_summary_list("MetalFinish", "Metal: " + metal);
+                // Combat takes only the stock dividers already on the ring. Both divider keys are
+                // written, as the divider step does, so they stay the picks that Ring Top types keeps.
+                Shared_App.Add_User_Selections("DividerMetal", null);
+                Shared_App.Add_User_Selections("StoneDivider", null);
+                Shared_App.Add_to_summary_list("DividerMetal", null);
+                Shared_App.Add_to_summary_list("StoneDivider", null);
 
                 await this.Navigation.PushAsync(new GoldTopPage(Shared_App.getAcademy()));
 

@@ -34,6 +34,7 @@ namespace Xamarin.Forms.Platform.Android
         {
             Device.PlatformServices = new PlatformServices();
             Device.SetIdiom(TargetIdiom.Phone);
+            Device.Info = new ScreenInfo();
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
             Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
         }
@@ -47,6 +48,16 @@ namespace Xamarin.Forms.Platform.Android
         {
             Screen = new Screen(application, this);
         }
+    }
+
+    /// <summary>The phone's screen: 360 by 640 at two pixels a unit, as its window's size says.</summary>
+    class ScreenInfo : DeviceInfo
+    {
+        public override Size PixelScreenSize => new Size(720, 1280);
+
+        public override Size ScaledScreenSize => new Size(360, 640);
+
+        public override double ScalingFactor => 2;
     }
 
     class SystemResources : ISystemResourcesProvider
