@@ -1,6 +1,9 @@
+using Acr.UserDialogs;
 using Android.App;
 using Android.OS;
 using Shared_GARMENIX_Designer;
+using Shared_GARMENIX_Designer.MarkupExtensions;
+using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
 namespace PriveNex.Droid
@@ -12,7 +15,12 @@ namespace PriveNex.Droid
         {
             base.OnCreate(savedInstanceState);
 
+            Xamarin.Essentials.Platform.Init(this, savedInstanceState);
             Forms.Init(this, savedInstanceState);
+            UserDialogs.Init(this);
+            ScreenshotManager.Init(this);
+            ScreenshotManager.Activity = this;
+            DependencyService.Register<IScreenshotManager, ScreenshotManager>();
             LoadApplication(new App { MainPage = new RingMenu() });
         }
     }

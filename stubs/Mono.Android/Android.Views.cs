@@ -1,4 +1,6 @@
-// Stand-in for Android's views, window and EditText (Mono.Android).
+// Stand-in for Android's views, window, EditText and WebView (Mono.Android).
+using System;
+using System.IO;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -104,6 +106,35 @@ namespace Android.Widget
             return "background " + (Background == null ? "none" : "underline")
                 + ", margins " + margins.LeftMargin + " " + margins.TopMargin + " " + margins.RightMargin + " " + margins.BottomMargin
                 + ", padding " + PaddingLeft + " " + PaddingTop + " " + PaddingRight + " " + PaddingBottom;
+        }
+    }
+}
+
+namespace Android.Webkit
+{
+    /// <summary>Keeps the address it loads; the app's assets lie in Assets beside the program.</summary>
+    public class WebView : Views.View
+    {
+        const string Assets = "file:///android_asset/";
+
+        public WebView(Context context) : base(context)
+        {
+        }
+
+        public string Url { get; private set; }
+
+        public void LoadUrl(string url)
+        {
+            Url = url;
+        }
+
+        public override string ToString()
+        {
+            if (Url == null || !Url.StartsWith(Assets))
+            {
+                return Url ?? "blank";
+            }
+            return Url + (File.Exists(Path.Combine(AppContext.BaseDirectory, "Assets", Url.Substring(Assets.Length))) ? " (found)" : " (missing)");
         }
     }
 }

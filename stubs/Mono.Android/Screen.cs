@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Android.Content;
 using SkiaSharp;
 using Xamarin.Forms;
@@ -22,6 +23,7 @@ namespace StandIn
         readonly Context context;
         readonly StringBuilder output = new StringBuilder();
         readonly Dictionary<VisualElement, IVisualElementRenderer> renderers = new Dictionary<VisualElement, IVisualElementRenderer>();
+        readonly MainThread mainThread = new MainThread();
         Page shown;
 
         internal Screen(Application app, Context context)
@@ -58,17 +60,31 @@ namespace StandIn
             }
         }
 
+        /// <summary>
+        /// Runs the command on the phone's main thread: what it posts there, such as the rest of an
+        /// awaiting handler, runs before the screen is shown again.
+        /// </summary>
         public string Do(string command)
         {
             var space = command.IndexOf(' ');
             var text = space < 0 ? "" : command.Substring(space + 1);
-            switch (space < 0 ? command : command.Substring(0, space))
+            var caller = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(mainThread);
+            try
             {
-                case "pick": Pick(text); break;
-                case "tap": Tap(text); break;
-                case "menu": Menu(text); break;
-                case "back": Back(); break;
-                default: Write("commands: pick TEXT, tap TEXT, menu TEXT, back"); break;
+                switch (space < 0 ? command : command.Substring(0, space))
+                {
+                    case "pick": Pick(text); break;
+                    case "tap": Tap(text); break;
+                    case "menu": Menu(text); break;
+                    case "back": Back(); break;
+                    default: Write("commands: pick TEXT, tap TEXT, menu TEXT, back"); break;
+                }
+                mainThread.Run();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(caller);
             }
             return Show();
         }
@@ -302,6 +318,26 @@ namespace StandIn
             {
                 Closed = true;
                 Write("the app is closed");
+            }
+        }
+    }
+
+    /// <summary>The main thread's queue: it runs what is posted to it, in order, until none is left.</summary>
+    class MainThread : SynchronizationContext
+    {
+        readonly Queue<(SendOrPostCallback, object)> posted = new Queue<(SendOrPostCallback, object)>();
+
+        public override void Post(SendOrPostCallback callback, object state)
+        {
+            posted.Enqueue((callback, state));
+        }
+
+        public void Run()
+        {
+            while (posted.Count > 0)
+            {
+                var (callback, state) = posted.Dequeue();
+                callback(state);
             }
         }
     }

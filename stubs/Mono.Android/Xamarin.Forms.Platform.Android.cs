@@ -162,20 +162,20 @@ namespace Xamarin.Forms.Platform.Android
 
         public TNativeView Control { get; private set; }
 
+        /// <summary>The native control is made on the first element, with the renderer's context.</summary>
         public void SetElement(VisualElement element)
         {
             var oldElement = Element;
             Element = (TView)element;
+            if (Control == null)
+            {
+                Control = (TNativeView)Activator.CreateInstance(typeof(TNativeView), Context);
+            }
             OnElementChanged(new ElementChangedEventArgs<TView>(oldElement, Element));
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e)
         {
-        }
-
-        protected void SetNativeControl(TNativeView control)
-        {
-            Control = control;
         }
 
         /// <summary>The screen shows a rendered element by its native control.</summary>
@@ -190,14 +190,12 @@ namespace Xamarin.Forms.Platform.Android
         public PickerRenderer(Context context) : base(context)
         {
         }
+    }
 
-        protected override void OnElementChanged(ElementChangedEventArgs<Picker> e)
+    public class WebViewRenderer : ViewRenderer<WebView, global::Android.Webkit.WebView>
+    {
+        public WebViewRenderer(Context context) : base(context)
         {
-            base.OnElementChanged(e);
-            if (Control == null)
-            {
-                SetNativeControl(new EditText(Context));
-            }
         }
     }
 }
