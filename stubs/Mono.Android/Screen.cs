@@ -16,7 +16,6 @@ namespace StandIn
 {
     public class Screen
     {
-        const double Width = 360, Height = 640;
         static readonly object alerts = new object();
 
         readonly Application app;
@@ -25,6 +24,7 @@ namespace StandIn
         readonly Dictionary<VisualElement, IVisualElementRenderer> renderers = new Dictionary<VisualElement, IVisualElementRenderer>();
         readonly MainThread mainThread = new MainThread();
         Page shown;
+        bool closed;
 
         internal Screen(Application app, Context context)
         {
@@ -39,8 +39,6 @@ namespace StandIn
             Refresh();
         }
 
-        public bool Closed { get; private set; }
-
         internal void Write(string line)
         {
             output.AppendLine(line);
@@ -51,7 +49,7 @@ namespace StandIn
         {
             console.Write(Show());
             string line;
-            while (!Closed && (line = input.ReadLine()) != null)
+            while (!closed && (line = input.ReadLine()) != null)
             {
                 if (line.Trim().Length > 0)
                 {
@@ -93,7 +91,7 @@ namespace StandIn
         public string Show()
         {
             var top = Refresh();
-            if (!Closed)
+            if (!closed)
             {
                 Write("== " + top.Title + " ==");
                 foreach (var element in top.Descendants().Where(element => Shows(element, top)))
@@ -130,7 +128,7 @@ namespace StandIn
                 top.SendAppearing();
                 top = Top();
             }
-            top.Layout(new Rectangle(0, 0, Width, Height));
+            top.Layout(new Rectangle(Point.Zero, Device.Info.ScaledScreenSize));
             return top;
         }
 
@@ -316,7 +314,7 @@ namespace StandIn
             }
             else if (!app.MainPage.SendBackButtonPressed())
             {
-                Closed = true;
+                closed = true;
                 Write("the app is closed");
             }
         }
