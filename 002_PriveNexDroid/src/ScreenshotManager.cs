@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Acr.UserDialogs;
 using Android.App;
 using Android.Content;
@@ -24,13 +25,24 @@ namespace PriveNex.Droid
         public static Activity Activity
         { get; set; }
 
-        public void CaptureAsync(Action<bool> callback)
+        public async void CaptureAsync(Action<bool> callback)
         {
-            // The loading indicator stays up only while the capture and save run synchronously
-            // inside this block, and is dismissed when it is disposed.
+            // The loading indicator is drawn on the UI thread's next turn, so the capture yields
+            // once before it runs, still on the UI thread as drawing the decor view requires. The
+            // indicator is dismissed when it is disposed.
             using (UserDialogs.Instance.Loading("Saving...", null, null, true))
             {
-                CaptureAndSave(callback);
+                await Task.Yield();
+                try
+                {
+                    CaptureAndSave(callback);
+                }
+                catch (Exception e)
+                {
+                    // After the yield a failure no longer reaches the caller's own catch.
+                    Console.WriteLine(e.ToString());
+                    callback(false);
+                }
             }
         }
 
@@ -79,26 +91,35 @@ namespace PriveNex.Droid
 
                 if (imagePath != null)
                 {
-                    Stream fos = context.ContentResolver.OpenOutputStream(imagePath);
-
-                    if (fos != null)
+                    using (Stream fos = context.ContentResolver.OpenOutputStream(imagePath))
                     {
-                        try
+                        if (fos != null)
                         {
-                            bitmap.Compress(Bitmap.CompressFormat.Png, 100, fos);
-                            fos.Close();
-                            // The same values are reused, so the update rewrites every column with
-                            // is_pending now false.
-                            values.Put("is_pending", false);
-                            context.ContentResolver.Update(imagePath, values, null, null);
-                            callback(true);
+                            try
+                            {
+                                bitmap.Compress(Bitmap.CompressFormat.Png, 100, fos);
+                                fos.Close();
+                                // The same values are reused, so the update rewrites every column with
+                                // is_pending now false.
+                                values.Put("is_pending", false);
+                                context.ContentResolver.Update(imagePath, values, null, null);
+                                callback(true);
+                            }
+                            catch (Exception e)
+                            {
+                                Console.WriteLine(e.ToString());
+                                callback(false);
+                            }
                         }
-                        catch (Exception e)
+                        else
                         {
-                            Console.WriteLine(e.ToString());
                             callback(false);
                         }
                     }
+                }
+                else
+                {
+                    callback(false);
                 }
             }
             else
@@ -118,18 +139,19 @@ namespace PriveNex.Droid
 
                 try
                 {
-                    FileStream outs = new FileStream(fullfilename, FileMode.OpenOrCreate);
-
-                    if (outs != null)
+                    using (FileStream outs = new FileStream(fullfilename, FileMode.OpenOrCreate))
                     {
-                        bitmap.Compress(Bitmap.CompressFormat.Png, 100, outs);
-                        outs.Close();
-                        ContentValues values = new ContentValues();
-                        // Before API 29 the image is registered with the gallery by its absolute
-                        // file path.
-                        values.Put("_data", myFile.AbsolutePath);
-                        context.ContentResolver.Insert(MediaStore.Images.Media.ExternalContentUri, values);
-                        callback(true);
+                        if (outs != null)
+                        {
+                            bitmap.Compress(Bitmap.CompressFormat.Png, 100, outs);
+                            outs.Close();
+                            ContentValues values = new ContentValues();
+                            // Before API 29 the image is registered with the gallery by its absolute
+                            // file path.
+                            values.Put("_data", myFile.AbsolutePath);
+                            context.ContentResolver.Insert(MediaStore.Images.Media.ExternalContentUri, values);
+                            callback(true);
+                        }
                     }
                 }
                 catch (Exception e)

@@ -1,6 +1,9 @@
-// Stand-in for Acr.UserDialogs: its loading dialog shows on the phone's screen until it is disposed.
+// Stand-in for Acr.UserDialogs: its loading dialog is drawn on the phone's screen at the main thread's
+// next turn, as Android draws a new window, and shows until it is disposed.
 using System;
+using System.Threading;
 using Android.App;
+using StandIn;
 using Xamarin.Forms.Platform.Android;
 
 namespace Acr.UserDialogs
@@ -18,23 +21,41 @@ namespace Acr.UserDialogs
 
         public IDisposable Loading(string title, Action onCancel, string cancelText, bool show)
         {
-            var screen = ((FormsAppCompatActivity)activity).Screen;
-            screen.Write("loading: " + title);
-            return new Dialog(() => screen.Write("loading closed"));
+            var dialog = new Dialog(((FormsAppCompatActivity)activity).Screen, title);
+            SynchronizationContext.Current.Post(state => dialog.Draw(), null);
+            return dialog;
         }
 
+        /// <summary>A dialog disposed before it was drawn never shows.</summary>
         class Dialog : IDisposable
         {
-            readonly Action close;
+            readonly Screen screen;
+            readonly string title;
+            bool shown;
+            bool closed;
 
-            public Dialog(Action close)
+            public Dialog(Screen screen, string title)
             {
-                this.close = close;
+                this.screen = screen;
+                this.title = title;
+            }
+
+            public void Draw()
+            {
+                if (!closed)
+                {
+                    shown = true;
+                    screen.Write("loading: " + title);
+                }
             }
 
             public void Dispose()
             {
-                close();
+                closed = true;
+                if (shown)
+                {
+                    screen.Write("loading closed");
+                }
             }
         }
     }

@@ -30,7 +30,8 @@ namespace Android.Content
 
     /// <summary>
     /// The media store: each insert is a row. A row that names its file by "_data" points at it; any
-    /// other row gets a new file in its "relative_path" folder of the phone's storage.
+    /// other row gets a new file in its "relative_path" folder of the phone's storage, and where that
+    /// folder cannot be made there is no row: the insert answers null, as Android's does.
     /// </summary>
     public class ContentResolver
     {
@@ -40,7 +41,6 @@ namespace Android.Content
         public Net.Uri Insert(Net.Uri uri, ContentValues values)
         {
             var row = Net.Uri.Parse(uri + "/" + (rows.Count + 1));
-            rows[row.ToString()] = values;
             if (values.Values.TryGetValue("_data", out var data))
             {
                 files[row.ToString()] = (string)data;
@@ -48,9 +48,17 @@ namespace Android.Content
             else
             {
                 var folder = Path.Combine(OS.Environment.ExternalStorageDirectory.AbsolutePath, (string)values.Values["relative_path"]);
-                Directory.CreateDirectory(folder);
-                files[row.ToString()] = Path.Combine(folder, "Image" + rows.Count + ".png");
+                try
+                {
+                    Directory.CreateDirectory(folder);
+                }
+                catch (IOException)
+                {
+                    return null;
+                }
+                files[row.ToString()] = Path.Combine(folder, "Image" + (rows.Count + 1) + ".png");
             }
+            rows[row.ToString()] = values;
             return row;
         }
 

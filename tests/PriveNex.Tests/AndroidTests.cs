@@ -60,14 +60,24 @@ namespace PriveNex.Tests
         }
 
         [Fact]
-        public void SavePhotoFailsWithoutAnActivityAndIsNotOfferedOnTablets()
+        public void SavePhotoFailsWithoutAMediaEntryOrAnActivityAndIsNotOfferedOnTablets()
         {
             var screen = Preview();
+            var pictures = Path.Combine(Environment.ExternalStorageDirectory.AbsolutePath, Environment.DirectoryPictures);
+            Directory.CreateDirectory(Environment.ExternalStorageDirectory.AbsolutePath);
+            if (Directory.Exists(pictures))
+            {
+                Directory.Delete(pictures, true);
+            }
+            File.WriteAllText(pictures, "a file where the pictures folder should be");
+            var noEntry = screen.Do("tap Save Photo");
+            File.Delete(pictures);
             ScreenshotManager.Activity = null;
             var failed = screen.Do("tap Save Photo");
             Device.SetIdiom(TargetIdiom.Tablet);
             var tablet = screen.Do("tap Save Photo");
 
+            Assert.Contains("loading: Saving...\nalert: Error: Could not save photo. Please check app permissions in Settings. [OK]\nloading closed", noEntry);
             Assert.Contains("alert: Error: Could not save photo. Please check app permissions in Settings. [OK]", failed);
             Assert.Contains("alert: Not Available: Save Photo option is currently not available on iPad.", tablet);
         }
