@@ -15,8 +15,8 @@ namespace Shared_GARMENIX_Designer
 
         protected override async void ItemTapped(object sender, ItemTappedEventArgs e)
         {
-            // The guard and flag stop a double tap from pushing the stone page twice. The flag is
-            // never reset on this page.
+            // The guard and flag stop a double tap from pushing the stone page twice. BasePage's
+            // OnAppearing clears the flag when the user comes back to this page.
             if (IsItemSelected || e.Item == null)
             {
                 return;

@@ -23,8 +23,10 @@ namespace Shared_GARMENIX_Designer
         {
             InitializeComponent();
             ImageLayerClass draw = new ImageLayerClass();
-            SKImage merged_image = draw.CompositeImages();
-            DisplayPNG(merged_image);
+            using (SKImage merged_image = draw.CompositeImages())
+            {
+                DisplayPNG(merged_image);
+            }
             displaySummary();
 
         }
@@ -33,8 +35,11 @@ namespace Shared_GARMENIX_Designer
             // The bytes are copied out so that every call of the image source's factory below gets
             // its own fresh MemoryStream; a single stream would already be read to the end on a
             // second load.
-            Stream stream = merged_image.Encode(SKEncodedImageFormat.Png, 300).AsStream();
-            var image_bytes = GetStreamBytes(stream);
+            byte[] image_bytes;
+            using (Stream stream = merged_image.Encode(SKEncodedImageFormat.Png, 300).AsStream(true))
+            {
+                image_bytes = GetStreamBytes(stream);
+            }
             this.image.Source = ImageSource.FromStream(() => new MemoryStream(image_bytes));
         }
         public static byte[] GetStreamBytes(Stream stream)

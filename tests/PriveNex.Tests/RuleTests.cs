@@ -70,6 +70,21 @@ namespace PriveNex.Tests
             }
         }
 
+        [Fact]
+        public void ALandingAppsPreviewTakesItsOwnLayersFromItsOwnAssembly()
+        {
+            Shared_App.reset();
+            Shared_App.setDesigner("GARMENIX_Designer_Land");
+            Shared_App.setCallingAssembly(typeof(RuleTests).Assembly);
+            Shared_App.setAcademy("USNA");
+            Shared_App.Add_User_Selections("Metal", "Shared_GARMENIX_Designer.Thumbnails.USNA.Metal.Combat");
+
+            using (var image = new ImageLayerClass().CompositeImages())
+            {
+                Assert.True(image.Width > 0);
+            }
+        }
+
         static SKBitmap Filled(int width, int height, SKColor color)
         {
             var bitmap = new SKBitmap(width, height);

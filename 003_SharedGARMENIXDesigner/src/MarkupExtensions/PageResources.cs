@@ -14,7 +14,7 @@ namespace Shared_GARMENIX_Designer.MarkupExtensions
         public static readonly FontAttributes Next_FontAttributes = FontAttributes.Bold;
 
         public static readonly Color Preview_BackgroundColor = Color.FromHex("FFFFFF");
-        public static readonly Color Preview_TextColor = Color.White;
+        public static readonly Color Preview_TextColor = Color.FromHex("011E41");
         public static readonly FontAttributes Preview_FontAttributes = FontAttributes.Bold;
         public static readonly int Preview_BorderRadius = 25;
 

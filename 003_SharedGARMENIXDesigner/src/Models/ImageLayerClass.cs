@@ -42,11 +42,12 @@ namespace Shared_GARMENIX_Designer.Models
                     System.IO.Stream _resource = null;
                     
                     // Paths that already start with one of these assembly prefixes are used as
-                    // they are. All others get the shared prefix.
+                    // they are, the landing app's from its own calling assembly. All others get the
+                    // shared prefix.
                     if (str[0] == "Shared_GARMENIX_Designer" || str[0] == "GARMENIX_Designer_Land"  )
                     {
                         resourceID = s + ".png";
-                        _resource = _assembly.GetManifestResourceStream(resourceID);                   
+                        _resource = (str[0] == "GARMENIX_Designer_Land" ? HomeAssembly : _assembly).GetManifestResourceStream(resourceID);
                     }
                     else
                     {
@@ -54,7 +55,7 @@ namespace Shared_GARMENIX_Designer.Models
                         _resource = _assembly.GetManifestResourceStream(resourceID);
                     }
 
-                    using (var resource = new SKManagedStream(_resource))
+                    using (var resource = new SKManagedStream(_resource, true))
                     {
                         SKBitmap item_overlay = SKBitmap.Decode(resource);
                         images.Add(item_overlay);
