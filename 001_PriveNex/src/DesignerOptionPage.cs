@@ -20,7 +20,7 @@ namespace PriveNex
 
         protected async override void ItemTapped(object sender, ItemTappedEventArgs e)
         {
-            if (e.Item == null)
+            if (IsItemSelected || e.Item == null)
             {
                 return;
             }
