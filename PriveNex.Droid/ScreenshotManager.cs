@@ -56,15 +56,15 @@ namespace PriveNex.Droid
                 return;
             }
 
-            View v1 = Activity.Window.DecorView;
+            View decorView = Activity.Window.DecorView;
 
             // The bitmap matches the decor view's current size, so the window must already be laid
             // out; a zero width or height is rejected by CreateBitmap.
-            Bitmap bitmap = Bitmap.CreateBitmap(v1.Width, v1.Height, Bitmap.Config.Argb8888);
+            Bitmap bitmap = Bitmap.CreateBitmap(decorView.Width, decorView.Height, Bitmap.Config.Argb8888);
 
             Canvas canvas = new Canvas(bitmap);
 
-            v1.Draw(canvas);
+            decorView.Draw(canvas);
 
             SavePictureToDisk(bitmap, callback);
         }
@@ -75,7 +75,7 @@ namespace PriveNex.Droid
 
             // API 29 and later save through MediaStore with a relative path instead of writing a
             // file path directly.
-            if ((int)Build.VERSION.SdkInt >= 29)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Q)
             {
                 ContentValues values = new ContentValues();
                 values.Put("mime_type", "image/png");
@@ -131,10 +131,10 @@ namespace PriveNex.Droid
                     newFolder.Mkdir();
                 }
 
-                Java.Util.Date d1 = new Java.Util.Date();
+                Java.Util.Date now = new Java.Util.Date();
                 // The name comes from the current time's text, so two captures in the same
                 // millisecond share one file, and OpenOrCreate writes over it.
-                string fullfilename =  newFolder.AbsolutePath + Java.IO.File.Separator + new Timestamp(d1.Time)+ "Image.png";
+                string fullfilename =  newFolder.AbsolutePath + Java.IO.File.Separator + new Timestamp(now.Time)+ "Image.png";
                 Java.IO.File myFile = new Java.IO.File(fullfilename);
 
                 try
