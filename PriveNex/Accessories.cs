@@ -27,7 +27,7 @@ namespace PriveNex
 
             // Item1 is an embedded resource name for the image and Item2 is the caption shown
             // under it; an empty list gives an empty black page.
-            foreach ((string, string) j in Shared_GARMENIX_Designer.DataModel.GetAccessories(TheAcademy))
+            foreach ((string, string) accessory in Shared_GARMENIX_Designer.DataModel.GetAccessories(TheAcademy))
             {
                 body.Children.Add(
                     new StackLayout
@@ -37,10 +37,10 @@ namespace PriveNex
                         {
                             new Image
                             {
-                                Source = ImageSource.FromResource(j.Item1)
+                                Source = ImageSource.FromResource(accessory.Item1)
                             },
                             new Label {
-                                Text = j.Item2,
+                                Text = accessory.Item2,
                                 TextColor = Color.White,
                                 FontSize = Device.GetNamedSize (NamedSize.Large, typeof (Label)),
                                 FontAttributes = FontAttributes.Bold,

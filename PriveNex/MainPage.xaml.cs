@@ -63,40 +63,39 @@ namespace PriveNex
 
             if (select != null)
             {
-                string check = select.ToString();
+                string academyName = select.ToString();
                 // The lowered string is discarded, so the comparisons below stay case sensitive.
-                check.ToLower();
+                academyName.ToLower();
 
-                string acad = Shared_App.getAcademy();
                 // The shared state is reset before the new academy is set, so selections from an
                 // earlier academy are not carried over.
                 Shared_App.reset();
 
-                if (check == "US Naval Academy")
+                if (academyName == "US Naval Academy")
                 {
                     setAcademy("USNA");
                 }
-                else if (check == "US Air Force Academy")
+                else if (academyName == "US Air Force Academy")
                 {
                     setAcademy("USAF");
                 }
-                else if (check == "US Coast Guard Academy")
+                else if (academyName == "US Coast Guard Academy")
                 {
                     setAcademy("USCGA");
                 }
-                else if (check == "US Merchant Marine Academy")
+                else if (academyName == "US Merchant Marine Academy")
                 {
                     setAcademy("USMMA");
                 }
-                else if (check == "Norwich University")
+                else if (academyName == "Norwich University")
                 {
                     setAcademy("NU");
                 }
-                else if (check == "Virginia Military Institute")
+                else if (academyName == "Virginia Military Institute")
                 {
                     setAcademy("VMI");
                 }
-                else if (check == "US Military Academy")
+                else if (academyName == "US Military Academy")
                 {
                     setAcademy("USMA");
                 }

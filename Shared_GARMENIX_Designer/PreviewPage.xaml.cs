@@ -53,18 +53,18 @@ namespace Shared_GARMENIX_Designer
 
         public void displaySummary()
         {
-            var selectionsarray = Shared_App.get_summary_list();
+            var summaryLines = Shared_App.get_summary_list();
             // Starts as null rather than empty, so with no non-null entries the label text stays
             // null and the label shows nothing.
             string selections = null;
-            foreach (var k in selectionsarray)
+            foreach (var line in summaryLines)
             {
                 // Null values mark cleared choices, such as BaseStone after a reset, and are left
                 // out of the list.
-                if (k != null)
+                if (line != null)
                 {
-                    selections += k;
-                    selections += ("\n");
+                    selections += line;
+                    selections += "\n";
                 }
             }
             this.label.Text = selections;
@@ -91,7 +91,7 @@ namespace Shared_GARMENIX_Designer
                     await DisplayAlert("Error", "Could not save photo. Please check app permissions in Settings.", "OK");
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 await DisplayAlert("Error", "Could not save photo.", "OK");
             }

@@ -16,17 +16,17 @@ namespace Shared_GARMENIX_Designer
 
         public void displaySummary()
         {
-            var selectionsarray = Shared_App.get_summary_list();
+            var summaryLines = Shared_App.get_summary_list();
             // Starts with a newline, so even with no picks the label shows a blank line.
-            var selections = ("\n");
-            foreach (var k in selectionsarray)
+            var selections = "\n";
+            foreach (var line in summaryLines)
             {
-                if (k != null)
+                if (line != null)
                 {
-                    selections += k;
+                    selections += line;
                     // A blank line goes between picks here, where the preview page uses only one
                     // newline.
-                    selections += ("\n\n");
+                    selections += "\n\n";
                 }
             }
             this.label.Text = selections;

@@ -33,21 +33,21 @@ namespace Shared_GARMENIX_Designer
 
             // Matching uses the lowercased list text, so list labels must equal these words apart
             // from case.
-            var str = (e.Item as Models.ListViewClass).item.ToLower();
+            var selected = (e.Item as Models.ListViewClass).item.ToLower();
 
-            if (str == "gold")
+            if (selected == "gold")
             {
                 await Navigation.PushAsync(new GoldTopPage(Shared_App.getAcademy()));
             }
-            else if (str == "base stone")
+            else if (selected == "base stone")
             {
                 await Navigation.PushAsync(new BaseStonePage(null));
             }
-            else if (str == "cluster")
+            else if (selected == "cluster")
             {
                 await Navigation.PushAsync(new ClusterTopPage());
             }
-            else if (str == "pave")
+            else if (selected == "pave")
             {
                 // Pave adds its top layer here, before the stone page opens, because no later page
                 // in this branch sets it.

@@ -22,8 +22,8 @@ namespace Shared_GARMENIX_Designer
             if (e.Item == null)
                 return;
 
-            Models.ListViewClass obj = e.Item as Models.ListViewClass;
-            selectedOption = obj.item;
+            Models.ListViewClass tapped = e.Item as Models.ListViewClass;
+            selectedOption = tapped.item;
 
             Shared_App.Add_User_Selections("TubesetMetal", "BaseStoneTops.Smooth.Tubeset.WhiteGoldTubeset");
             // The tapped label becomes the last part of a resource path, so list labels must match

@@ -34,24 +34,23 @@ namespace Shared_GARMENIX_Designer.Models
             {
                 if (item != null)
                 {
-                    string s = null;
                     // Whitespace is stripped, so "PaveTops.Pave Top WG" resolves to
                     // "Shared_GARMENIX_Designer.PaveTops.PaveTopWG.png".
-                    s = Regex.Replace(item, @"\s", "");
-                    String[] str = s.Split('.');
+                    string key = Regex.Replace(item, @"\s", "");
+                    String[] parts = key.Split('.');
                     System.IO.Stream _resource = null;
                     
                     // Paths that already start with one of these assembly prefixes are used as
                     // they are, the landing app's from its own calling assembly. All others get the
                     // shared prefix.
-                    if (str[0] == "Shared_GARMENIX_Designer" || str[0] == "GARMENIX_Designer_Land"  )
+                    if (parts[0] == "Shared_GARMENIX_Designer" || parts[0] == "GARMENIX_Designer_Land"  )
                     {
-                        resourceID = s + ".png";
-                        _resource = (str[0] == "GARMENIX_Designer_Land" ? HomeAssembly : _assembly).GetManifestResourceStream(resourceID);
+                        resourceID = key + ".png";
+                        _resource = (parts[0] == "GARMENIX_Designer_Land" ? HomeAssembly : _assembly).GetManifestResourceStream(resourceID);
                     }
                     else
                     {
-                        resourceID = "Shared_GARMENIX_Designer." + s + ".png";
+                        resourceID = "Shared_GARMENIX_Designer." + key + ".png";
                         _resource = _assembly.GetManifestResourceStream(resourceID);
                     }
 
@@ -61,7 +60,6 @@ namespace Shared_GARMENIX_Designer.Models
                         images.Add(item_overlay);
 
                     }
-                    resourceID = null;
                 }
             }
 
