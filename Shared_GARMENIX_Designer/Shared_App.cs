@@ -114,7 +114,7 @@ namespace Shared_GARMENIX_Designer
         public static Boolean DoesItInclude(string key)
         {
             // A key set to null counts as not chosen.
-            if ((User_selections.ContainsKey(key) && (User_selections[key] != null)))
+            if (User_selections.ContainsKey(key) && User_selections[key] != null)
             {
                 return true;
             }

@@ -8,7 +8,7 @@ namespace Shared_GARMENIX_Designer.Views
         /// Bindable, so XAML can set a highlight colour per cell. It defaults to Color.Default and
         /// is one-way.
         /// </summary>
-        public static readonly BindableProperty SelectedBackgroundColorProperty = BindableProperty.Create(nameof(SelectedBackgroundColor), typeof(Color), typeof(SelectableViewCell), Color.Default, BindingMode.OneWay, null, null, null, null);
+        public static readonly BindableProperty SelectedBackgroundColorProperty = BindableProperty.Create(nameof(SelectedBackgroundColor), typeof(Color), typeof(SelectableViewCell), Color.Default, BindingMode.OneWay);
         public Color SelectedBackgroundColor
         {
             get
