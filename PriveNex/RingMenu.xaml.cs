@@ -248,8 +248,8 @@ namespace PriveNex
             }
             // Manually deselect item.
             listView.SelectedItem = null;
-            // Runs after every tap, including the early returns on alerts, so the menu always
-            // closes.
+            // Skipped by the early returns after the Dividers and Ring Tops alerts, which leave the
+            // menu open.
             IsPresented = false; //Close Menu
         }
     }
